@@ -1,0 +1,11 @@
+using UnityEngine;
+using System;
+
+	[Serializable]
+	public enum EaseType
+	{
+		None,	
+		In,	
+		Out,
+		InOut	
+	}
