@@ -61,6 +61,7 @@ public class ScoreScript : MonoBehaviour {
 		score = 0;
 		shotsFired = 0;
 		Resources.UnloadUnusedAssets();
+		LoadScores();
 	}
 	
 	public new virtual void Start () {
