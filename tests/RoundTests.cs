@@ -20,7 +20,7 @@ public class RoundTests
 		Assert.Equal("0", Game.Get<TextMesh>("Score").text);
 		Game.Do("wait 2.5");
 		Assert.Equal(1f, pool.wait);
-		Assert.Contains(pool.zL.Concat(pool.zR).Concat(pool.cL), g => g.active);
+		Assert.Contains(pool.zL.Concat(pool.zR).Concat(pool.cL).Concat(pool.cR), g => g.active);
 	}
 
 	[Fact]
