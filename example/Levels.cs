@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -192,35 +193,30 @@ public static class Levels
 
 		string[] previews = { "SSomeKid", "SSoldier", "SNinja", "SArcher", "SMagician", "SMonkey", "SPirate", "SChicken", "SBeach1", "SCity1" };
 		string[] models = { "SomeKidg", "Soldierg", "Ninjag", "Archerg", "Magiciang", "Monkeyg", "Pirateg", "Chickeng", "Beachg", "Cityg" };
-		object[] menu = new object[48];
+		List<object> menu = new List<object>(), shop = new List<object> { "beachLock", beachLock, "cityLock", cityLock };
 		for (int i = 0; i < 10; i++)
 		{
 			Make(previews[i], 64 + 8 * i, 20, 0, 6, 3);
-			menu[2 * i] = models[i];
-			menu[2 * i + 1] = i == 0 ? Make(models[i], 80, 3.5f, -15) : Make(models[i], 100, 0, 20);
+			menu.Add(models[i]);
+			menu.Add(i == 0 ? Make(models[i], 80, 3.5f, -15) : Make(models[i], 100, 0, 20));
 		}
 		GameObject grid = Make("Grid", 85, -20, 0);
 		Make("SSomeKid1", -5, 15, -10, 6, 6, 0, grid);
 		string[] buys = { "BSoldier1", "BNinja1", "BArcher1", "BMagician1", "BMonkey1", "BPirate1", "BChicken1", "BBeach1", "BCity1" };
 		string[] selects = { "soldierSelect", "ninjaSelect", "archerSelect", "magicianSelect", "monkeySelect", "pirateSelect", "chickenSelect", "beachSelect", "citySelect" };
 		float[] bx = { 90, 100, 110, 80, 90, 100, 110, 125, 125 }, by = { -5, -5, -5, -15, -15, -15, -15, -5, -15 };
-		object[] shop = new object[22];
 		for (int i = 0; i < 9; i++)
 		{
 			GameObject buy = Make(buys[i], bx[i], by[i], 0, 6, 6);
 			string select = i < 7 ? "S" + buys[i].Substring(1) : char.ToUpper(selects[i][0]) + selects[i].Substring(1);
-			shop[2 * i] = selects[i];
-			shop[2 * i + 1] = Make(select, 0, 0, 100, 6, 6, 0, buy);
+			shop.Add(selects[i]);
+			shop.Add(Make(select, 0, 0, 100, 6, 6, 0, buy));
 			GameObject x = Make("x" + (i + 1), 0, 0, -1, 0, 0, 0, buy);
 			x.AddComponent<Animation>().enabled = false;
-			menu[20 + 2 * i] = x.name;
-			menu[21 + 2 * i] = x;
+			menu.Add(x.name);
+			menu.Add(x);
 		}
-		shop[18] = "beachLock";
-		shop[19] = beachLock;
-		shop[20] = "cityLock";
-		shop[21] = cityLock;
-		Wire<ShopScript>(Make("ShopScript", 0, 0, 0), shop);
+		Wire<ShopScript>(Make("ShopScript", 0, 0, 0), shop.ToArray());
 
 		Make("Wall", -110, 0, 0, 6, 4);
 		Make("Reset", -90, 0, 0, 6, 4);
@@ -229,17 +225,9 @@ public static class Levels
 			Make("Achieve" + (i + 1), 270 + 8 * (i % 4), 15 - 8 * (i / 4), 0, 6, 6);
 			Make("Lock" + (i + 1), 270 + 8 * (i % 4), 15 - 8 * (i / 4), -1, 6, 6);
 		}
-		menu[38] = "temp";
-		menu[39] = menu[1];
-		menu[40] = "BOX";
-		menu[41] = Make("BOX", -5, 15, 1, 0, 0, 0, grid);
-		menu[42] = "preview";
-		menu[43] = Paint(Make("Preview", 315, 5, 0), "preview");
-		menu[44] = "loading";
-		menu[45] = Make("loading", 200, 0, 100);
-		menu[46] = "free";
-		menu[47] = Make("free", -100, -40, 0);
-		Wire<MenuScript>(Make("MenuScript", 0, 0, 0), menu);
+		menu.AddRange(new object[] { "temp", menu[1], "BOX", Make("BOX", -5, 15, 1, 0, 0, 0, grid), "preview", Paint(Make("Preview", 315, 5, 0), "preview"),
+			"loading", Make("loading", 200, 0, 100), "free", Make("free", -100, -40, 0) });
+		Wire<MenuScript>(Make("MenuScript", 0, 0, 0), menu.ToArray());
 		Wire<AdmobPluginCall>(Make("Admob", 0, 0, 0));
 	}
 

@@ -71,13 +71,8 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 
-		public static void Destroy(Object obj, float t)
-		{
-			if (obj is GameObject)
-				Engine.Destroy((GameObject)obj, t);
-			else if (obj is Component)
-				((Component)obj).gameObject.components.Remove((Component)obj);
-		}
+		// The scripts destroy GameObjects only.
+		public static void Destroy(Object obj, float t) { Engine.Destroy((GameObject)obj, t); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
