@@ -77,14 +77,10 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
+		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		public Vector2 mainTextureScale = new Vector2(1, 1);
 
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale
-		{
-			get { Vector2 s; return scales.TryGetValue("_MainTex", out s) ? s : new Vector2(1, 1); }
-			set { scales["_MainTex"] = value; }
-		}
 		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
 		public Vector2 GetTextureOffset(string propertyName) { Vector2 o; offsets.TryGetValue(propertyName, out o); return o; }
 	}
@@ -121,9 +117,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public Vector3 torque;
 
-		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
+		// No real physics: nothing turns.
+		public void AddTorque(float x, float y, float z) { }
 	}
 
 	// A box of the given size around its object's position.
