@@ -44,6 +44,9 @@ public class ClassicTests
 		int zombies = Count("zombieLeft") + Count("zombieRight");
 		Game.Do("wait 2");
 		Assert.True(Count("zombieLeft") + Count("zombieRight") <= zombies);
+		Assert.True(SpawnScript.bossBattleOn);
+		Game.Do("key Escape", "click Play", "click Backyard", "wait 3");
+		Assert.True(Count("zombieLeft") + Count("zombieRight") + Count("civLeft") + Count("civRight") > 0);
 	}
 
 	[Fact]

@@ -220,10 +220,11 @@ public class RoundTests
 		ScoreScript.coins = 9;
 		Assert.Contains("  load level 0\nlevel=0 camera=(0,1,-50)", Game.Do("wait 0.1", "touch Home"));
 		Assert.Contains("coinPref=9", File.ReadAllText(Game.prefs));
-		Game.Do("click Play", "click Backyard", "wait 0.1");
+		Game.Do("click Play", "click Backyard", "wait 0.1", "touch Pause");
 		ScoreScript.coins = 11;
 		Assert.Contains("  load level 0\nlevel=0", Game.Do("key Escape"));
 		Assert.Contains("coinPref=11", File.ReadAllText(Game.prefs));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

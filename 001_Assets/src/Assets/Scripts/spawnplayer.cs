@@ -61,7 +61,9 @@ public class spawnplayer : MonoBehaviour
 		{
 			if (Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.Menu))
 			{
+			Time.timeScale = 1;
 			box.SendMessage("ScoreSave");
+			SpawnScript.bossBattleOn = false;
 			Application.LoadLevel(0);
 			}
 
