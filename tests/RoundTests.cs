@@ -231,7 +231,12 @@ public class RoundTests
 	public void TouchingJumpPlaysTheJump()
 	{
 		Game.Round();
-		Assert.Contains("  anim PlayerPrefab(Clone) Jumping", Game.Do("wait 0.1", "touch Jump"));
+		Pool pool = Game.Pool();
+		Assert.Contains("  anim PlayerPrefab(Clone) Jumping", Game.Do("touch Jump"));
+		pool.StartCoroutine(pool.SpawnCycle());
+		Assert.True(pool.jumps[0].active);
+		Game.Do("wait 2.1");
+		Assert.Single(pool.cycles, c => c.active);
 	}
 
 	[Fact]

@@ -687,6 +687,7 @@ public class Pool : MonoBehaviour
 				SpawnCoin();
 				yield return new WaitForSeconds(1);
 				SpawnCoin();
+				break;
 			}
 		}
 		yield return new WaitForSeconds(1);
